@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BlackHole : MonoBehaviour
+{
+	public static bool flg_dead = false;
+}
