@@ -27,8 +27,8 @@ public class CannonStart : MonoBehaviour
 		}else{
 			player.MeshRender( true );
 		}
-		// flg_start is never set here, so the handover that frees input and removes this object
-		// needs it set elsewhere.
+		// The start button sets flg_start through ClickStartBt; the handover then frees input and
+		// removes this object.
 		if (flg_start) {
 			TouchAndMouse.flg_start = true;
 			TouchAndMouse.flg_space = true;
@@ -36,5 +36,11 @@ public class CannonStart : MonoBehaviour
 			player.rigidbody.useGravity = false;
 			Destroy( this.gameObject );
 		}
+	}
+
+	//スタートボタン
+	void ClickStartBt()
+	{
+		flg_start = true;
 	}
 }

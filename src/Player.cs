@@ -464,5 +464,10 @@ public class Player : MonoBehaviour {
 					sound_manager.PlayOneShot(SoundManager.SE_CANNON_RIDE);
 				}
 		}        
+        if (collider.gameObject.tag == "Star" || collider.gameObject.tag == "BigStar")
+        {
+            score.AddScore(collider.gameObject.tag);
+            Destroy(collider.gameObject);
+        }
     }
 }

@@ -19,4 +19,10 @@ public class SpeedUp : MonoBehaviour
 	void Update()
 	{
 	}
+
+	void OnTriggerEnter(Collider collider) {
+		if(collider.gameObject.tag == "Player"){
+			collider.gameObject.GetComponent<Player>().Acceleration();
+		}
+	}
 }
