@@ -18,6 +18,11 @@ public class PlayerCheckBack : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	}
+
+	void Update () {
+		if (Input.GetMouseButtonDown(0)) MouseButtonDown();
+		if (Input.GetMouseButtonUp(0)) MouseButtonUp();
+	}
 	
     public void MouseButtonDown()
     {
