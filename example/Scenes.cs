@@ -113,7 +113,7 @@ public static class Scenes
 
 	/// <summary>
 	/// The runner. The player flies right and falls until start turns its gravity off: start at
-	/// once for the speed-up, stars, block and needles; after about 50 frames for the cannon;
+	/// once for the stars, speed-up, block and needles; after about 50 frames for the cannon;
 	/// after about 100, or never, for the SpaceAlien.
 	/// </summary>
 	static void GameScene()
@@ -191,15 +191,15 @@ public static class Scenes
 		start.particle_red = Smoke<Smoke>("ParticleRed", 0, 18);
 		start.particle_white = Smoke<Smoke>("ParticleWhite", 0, 18);
 
-		GameObject speed_up = Obj("SpeedUp", 10, 20, 0, "SpeedUp");
+		GameObject speed_up = Obj("SpeedUp", 40, 20, 0, "SpeedUp");
 		Sphere(speed_up, 1.5f, true);
 		speed_up.AddComponent<SpeedUp>().Sprite = Sprite<tk2dSprite>(speed_up, "speed_up");
-		foreach (Vector3 p in new[] { new Vector3(30, 24, 0), new Vector3(34, 16, 0) }) {
+		foreach (Vector3 p in new[] { new Vector3(7, 23, 0), new Vector3(9, 17, 0) }) {
 			GameObject star = Obj("Star", p.x, p.y, 0, "Star");
 			Sphere(star, 1, true);
 			star.AddComponent<Star>().Sprite = Sprite<tk2dSprite>(star, "star");
 		}
-		GameObject big = Obj("BigStar", 45, 22, 0, "BigStar");
+		GameObject big = Obj("BigStar", 12, 23, 0, "BigStar");
 		Sphere(big, 1.5f, true);
 		big.AddComponent<BigStar>().Sprite = Sprite<tk2dSprite>(big, "star3");
 
