@@ -49,8 +49,8 @@ public class StartSignal : MonoBehaviour
 			state = 0; 
 		}
 
-		// state becomes -1 after one fade step, so this branch runs on a single frame only and the
-		// fade does not continue.
+		// state is -1 after each fade step, but once time is out the checks above bring it back to
+		// 0 on the next frame, so the fade goes on every frame until Alpha is below 0.
 		if (state == 0) {
 			if (Alpha >= 0){
 				Alpha -= 0.05f;
