@@ -298,30 +298,11 @@ public static class Scenes
 		final_score.numbers = numbers;
 		Material[] digits = new Material[10];
 		for (int i = 0; i < 10; i++) digits[i] = new Material("number" + i);
-		final_score.Zero = digits[0]; final_score.One = digits[1]; final_score.Two = digits[2]; final_score.Three = digits[3]; final_score.Four = digits[4];
-		final_score.Five = digits[5]; final_score.Six = digits[6]; final_score.Seven = digits[7]; final_score.Eight = digits[8]; final_score.Nine = digits[9];
-		GameObject[] places = new GameObject[5];
-		string[] place_names = { "F_Ones", "F_Tens", "F_Hundreds", "F_Thousands", "F_TenThousands" };
-		for (int i = 0; i < 5; i++) {
-			places[i] = Child(result_go, Obj(place_names[i], -100, -80));
-			Mesh(places[i], digits[0]);
-		}
-		final_score.F_Ones = places[0]; final_score.F_Tens = places[1]; final_score.F_Hundreds = places[2];
-		final_score.F_Thousands = places[3]; final_score.F_TenThousands = places[4];
+		Digits(final_score, digits, result_go, "F_", -80);
 
 		GameObject end_go = Child(result_go, Obj("EndScore", -14, -60));
 		Body(end_go);
-		EndScore end_score = end_go.AddComponent<EndScore>();
-		end_score.Zero = digits[0]; end_score.One = digits[1]; end_score.Two = digits[2]; end_score.Three = digits[3]; end_score.Four = digits[4];
-		end_score.Five = digits[5]; end_score.Six = digits[6]; end_score.Seven = digits[7]; end_score.Eight = digits[8]; end_score.Nine = digits[9];
-		GameObject[] end_places = new GameObject[5];
-		for (int i = 0; i < 5; i++) {
-			end_places[i] = Child(result_go, Obj("End" + place_names[i].Substring(2), -100, -60));
-			Body(end_places[i]);
-			Mesh(end_places[i], digits[0]);
-		}
-		end_score.Ones = end_places[0]; end_score.Tens = end_places[1]; end_score.Hundreds = end_places[2];
-		end_score.Thousands = end_places[3]; end_score.TenThousands = end_places[4];
+		Digits(end_go.AddComponent<EndScore>(), digits, result_go, "", -60);
 
 		Houtou houtou = Obj("Houtou", 0, -130).AddComponent<Houtou>();
 		Mesh(houtou.gameObject, new Material("houtou"));
@@ -489,6 +470,19 @@ public static class Scenes
 		for (int i = 0; i <= 5; i++) Wire(camel, "man" + i + "_" + color, new Material("man" + i + "_" + color));
 		Engine.Prefab(go);
 		return Body(go);
+	}
+
+	// The digit materials and the five places, under the field names that FinalScore and EndScore share.
+	static void Digits(MonoBehaviour score, Material[] digits, GameObject result, string prefix, float y)
+	{
+		string[] names = { "Zero", "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine" };
+		for (int i = 0; i < 10; i++) Wire(score, names[i], digits[i]);
+		foreach (string place in new[] { "Ones", "Tens", "Hundreds", "Thousands", "TenThousands" }) {
+			GameObject go = Child(result, Obj(prefix + place, -100, y));
+			Body(go);
+			Mesh(go, digits[0]);
+			Wire(score, prefix + place, go);
+		}
 	}
 
 	// Sets a public field by name, as the scene file does, where the class has one.
