@@ -27,8 +27,8 @@ public abstract class Play : IDisposable
 
 	protected static void Load(string scene)
 	{
-		Engine.Load(scene);
 		Engine.sounds.Clear();
+		Engine.Load(scene);
 	}
 
 	// A command as typed into the example.
