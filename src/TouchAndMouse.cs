@@ -48,6 +48,7 @@ public class TouchAndMouse : MonoBehaviour
 		flg_start = false;
 		flg_space = false;
 		flg_cameralock = true;
+		Time.timeScale = 1;
 	}
 
 	void FixedUpdate ()

@@ -303,12 +303,16 @@ public class RunnerTests : Play
 		Do("start");
 		Do("step 30");
 		Player before = Get<Player>();
+		Do("escape");
 		Do("restart");
+		Do("fire");
 		Do("step");
 		Assert.NotSame(before, Get<Player>());
 		Assert.NotNull(Find("Shuttle"));
 		Assert.False(TouchAndMouse.flg_start);
 		Assert.Equal("0km", Text("DistanceText"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.NotEqual(Vector3.zero, Find("Shot").rigidbody.velocity);
 	}
 
 	[Fact]
