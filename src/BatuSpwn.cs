@@ -25,8 +25,8 @@ public class BatuSpwn : MonoBehaviour
 	void FixedUpdate ()
 	{
 		// shown trails life by one per step, so several lives lost at once yield one marker each
-		// over several steps.
-		if (shown != life && life >=0 && game_over.flg==false) 
+		// over several steps, until none is left, also when life fell below 0.
+		if (shown != life && shown > 0 && game_over.flg==false) 
 		{
 						shown--;
 						Rigidbody clone;

@@ -280,6 +280,17 @@ public class TankTests : Play
 	}
 
 	[Fact]
+	public void LivesFallingBelowZeroAtOnceStillEndTheGame()
+	{
+		Load("TankScene");
+		Do("step");
+		Get<BatuSpwn>().OneDown(-1);
+		Do("step 5");
+		Assert.Equal(3, Count("Batu(Clone)"));
+		Assert.True(Get<Game_Over>().flg);
+	}
+
+	[Fact]
 	public void GameOverPanelGrowsThenTheResultStarts()
 	{
 		Load("TankScene");
