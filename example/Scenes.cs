@@ -399,10 +399,10 @@ public static class Scenes
 		Background background = Obj("Background", 0, -80, 30).AddComponent<Background>();
 		Mesh(background.gameObject, null);
 		background.backgroud2 = Obj("Background2", 0, -80, 31);
-		Mesh(background.backgroud2, null);
 		background.Tank_back_1 = new Material("Tank_back_1");
 		background.Tank_back_2 = new Material("Tank_back_2");
 		background.Tank_back_3 = new Material("Tank_back_3");
+		Mesh(background.backgroud2, background.Tank_back_2);
 		background.numbers = numbers;
 
 		Camle_spwn camle_spwn = Obj("Camle_spwn", 0, 0).AddComponent<Camle_spwn>();

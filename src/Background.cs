@@ -66,7 +66,7 @@ public class Background : MonoBehaviour {
 			}
 		}
 		
-		if(change = true) {
+		if(change == true) {
 			if(next == 1) {
               backgroud2.renderer.material = Tank_back_1;
 			}
