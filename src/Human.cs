@@ -1,11 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// vec_x is static and shared by every Human, and each Start resets it.
+/// Each Human keeps its own vec_x, and Start resets it.
 /// </summary>
 public class Human : MonoBehaviour
 {
-	static float vec_x = -0.7f;
+	float vec_x = -0.7f;
 	public tk2dSprite human;
 	Vector3 pos_base;
 

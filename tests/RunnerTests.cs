@@ -347,6 +347,18 @@ public class RunnerTests : Play
 		float x = human.position.x;
 		Do("step");
 		Assert.Equal(x + 0.7f, human.position.x, 3);
+
+		// A Human that came later keeps its own way when the first one turns.
+		Load("GameScene");
+		Do("step 20");
+		human = Find("Human").transform;
+		Transform other = ((GameObject)Object.Instantiate(human.gameObject, new Vector3(10, -28, 0), Quaternion.identity)).transform;
+		Do("step 25");
+		Assert.Equal(180, human.eulerAngles.y, 1);
+		x = other.position.x;
+		Do("step");
+		Assert.Equal(0, other.eulerAngles.y, 1);
+		Assert.Equal(x - 0.7f, other.position.x, 3);
 	}
 
 	[Fact]
