@@ -14,10 +14,9 @@ public class KillBox : MonoBehaviour
 	
 	}
 	/// <summary>
-	/// Unity does not call a method with this name, so this handler only runs if invoked by other
-	/// code.
+	/// The kill box is a trigger, so a tagged aircraft that enters it is removed.
 	/// </summary>
-	void OnCollision(Collision collision)
+	void OnTriggerEnter(Collider collision)
 	{
 		if(collision.gameObject.tag == "Heri_closs")
 		{
