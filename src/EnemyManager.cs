@@ -165,8 +165,8 @@ public class EnemyManager : MonoBehaviour
 						r = 0;
 				}
 				if (Define.GAME_MODE == 2) {
-						// count limits consecutive heri_closs spawns; count2 limits non-heri_closs
-						// spawns, forcing a heri_closs back in.
+						// count limits the heri_closs in flight (each one that leaves gives one back);
+						// count2 limits non-heri_closs spawns in a row, forcing a heri_closs back in.
 						if (r == 0 && count >= 3) {
 								r = 1;	
 								Debug.Log (" r == 0 && count >=4 ");
