@@ -7,10 +7,6 @@ public class GuardBlock : MonoBehaviour
 {
 	public void Pop( bool flg )
 	{
-		if (flg) {
-			this.gameObject.SetActive( true );
-		} else {
-			this.gameObject.SetActive( false );
-		}
+		this.gameObject.SetActive( flg );
 	}
 }
