@@ -376,15 +376,13 @@ public static class Scenes
 			Enemy<Jet_blue>("Jet_blue", "jet_blue1"), Enemy<Jet_glay>("Jet_glay", "jet_glay1"), Enemy<Jet_stels>("Jet_stels", "jet_stels") };
 		foreach (Rigidbody enemy in enemies) {
 			MonoBehaviour mb = enemy.GetComponent<MonoBehaviour>();
-			{
-				Wire(mb, "game_over", game_over); Wire(mb, "numbers", numbers); Wire(mb, "batuspwn", batuspwn);
-				Wire(mb, "sound_manager", sound); Wire(mb, "enemyManager", manager); Wire(mb, "bang", bang);
-				Wire(mb, "stop", bgm); Wire(mb, "clone", enemy);
-				Wire(mb, "hit", popups[0]); Wire(mb, "miss", popups[1]); Wire(mb, "nice", popups[2]);
-				Wire(mb, "great", popups[3]); Wire(mb, "excellent", popups[4]);
-				foreach (string n in new[] { "heri_closs", "heri_meisai", "jet_blue", "jet_glay" }) {
-					for (int i = 1; i <= 3; i++) Wire(mb, n + i, new Material(n + i));
-				}
+			Wire(mb, "game_over", game_over); Wire(mb, "numbers", numbers); Wire(mb, "batuspwn", batuspwn);
+			Wire(mb, "sound_manager", sound); Wire(mb, "enemyManager", manager); Wire(mb, "bang", bang);
+			Wire(mb, "stop", bgm); Wire(mb, "clone", enemy);
+			Wire(mb, "hit", popups[0]); Wire(mb, "miss", popups[1]); Wire(mb, "nice", popups[2]);
+			Wire(mb, "great", popups[3]); Wire(mb, "excellent", popups[4]);
+			foreach (string n in new[] { "heri_closs", "heri_meisai", "jet_blue", "jet_glay" }) {
+				for (int i = 1; i <= 3; i++) Wire(mb, n + i, new Material(n + i));
 			}
 		}
 		foreach (EnemyManager m in new[] { manager, special }) {
