@@ -29,9 +29,7 @@ public class BatuSpwn : MonoBehaviour
 		if (shown != life && shown > 0 && game_over.flg==false) 
 		{
 						shown--;
-						Rigidbody clone;
-						Rigidbody batu = Batu;
-						clone = (Rigidbody)Instantiate (batu, transform.position, ((Rigidbody)batu).gameObject.rigidbody.rotation);
+						Instantiate (Batu, transform.position, Batu.gameObject.rigidbody.rotation);
 
 						// Each new marker spawns 12 units further left than the last.
 						rigidbody.transform.position -= new Vector3 (12f, 0f, 0f);

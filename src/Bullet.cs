@@ -106,7 +106,7 @@ public class Bullet : MonoBehaviour {
 	
 	// Bullet作成
 	void MakeBullet() {
-		Rigidbody BulletCon = Instantiate(BulletObject) as Rigidbody;
+		Instantiate(BulletObject);
 	}
 	
 	

@@ -146,7 +146,7 @@ public class Heri_closs : MonoBehaviour
 								dead = true;	
 								sound_manager.PlayOneShot (SoundManager.VOICE);	
 								sound_manager.PlayOneShot (SoundManager.SE_SIREN3);
-								Rigidbody hit = (Rigidbody)Instantiate (bang, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+								Instantiate (bang, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 								game_over.flg = true;
 								// tk also switches camels to their second animation and stops the
 								// audio source.

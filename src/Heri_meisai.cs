@@ -151,19 +151,19 @@ public class Heri_meisai : MonoBehaviour
 								// Award depends on combo before it is raised: 200, 250, 300, then
 								// 250 from the fourth hit on.
 								if (numbers.combo == 0) {
-										Rigidbody newMonster = (Rigidbody)Instantiate (hit, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (hit, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 200;								
 								}
 								if (numbers.combo == 1) {
-										Rigidbody newMonster = (Rigidbody)Instantiate (nice, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (nice, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 250;				
 								}	
 								if (numbers.combo == 2) {
-										Rigidbody newMonster = (Rigidbody)Instantiate (great, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (great, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 300;				
 								}	
 								if (numbers.combo >= 3) {
-										Rigidbody newMonster = (Rigidbody)Instantiate (excellent, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (excellent, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 250;				
 								}
 								// Combo only rises here; resetting it must happen elsewhere.
@@ -176,7 +176,7 @@ public class Heri_meisai : MonoBehaviour
 								batuspwn.life--;	//当たると引きかえに人が死にます
 								Destroy (gameObject);
 								//何か当たってMissと表示させます
-								Rigidbody newMonster = (Rigidbody)Instantiate (miss, transform.position + new Vector3 (19f, 0f, -0.5f), transform.rotation);
+								Instantiate (miss, transform.position + new Vector3 (19f, 0f, -0.5f), transform.rotation);
 						} 
 			} else if(bullet.gameObject.tag == "KillBox") {
 				// Dead enemies are only removed by a KillBox.

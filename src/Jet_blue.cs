@@ -118,21 +118,19 @@ public class Jet_blue : MonoBehaviour
 								// Scores 200 on the first hit and 250 after, regardless of combo
 								// tier.
 								if (numbers.combo == 0) {
-										Rigidbody newMonster = (Rigidbody)Instantiate (hit, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (hit, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 200;								
 								}
 								if (numbers.combo == 1) {
-										// Locals named hit hide the prefab field inside these
-										// blocks only.
-										Rigidbody hit = (Rigidbody)Instantiate (nice, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (nice, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 250;				
 								}	
 								if (numbers.combo == 2) {
-										Rigidbody hit = (Rigidbody)Instantiate (great, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (great, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 250;				
 								}	
 								if (numbers.combo >= 3) {
-										Rigidbody hit = (Rigidbody)Instantiate (excellent, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
+										Instantiate (excellent, transform.position + new Vector3 (0f, 0f, -0.5f), transform.rotation);
 										numbers.score += 250;				
 								}
 								numbers.combo++;
@@ -145,7 +143,7 @@ public class Jet_blue : MonoBehaviour
 								batuspwn.life--;	//当たると引きかえに人が死にます
 								Destroy (gameObject);
 								//何か当たってMissと表示させます
-								Rigidbody newMonster = (Rigidbody)Instantiate (miss, transform.position + new Vector3 (19f, 0f, -0.5f), transform.rotation);
+								Instantiate (miss, transform.position + new Vector3 (19f, 0f, -0.5f), transform.rotation);
 						} 
 			} else if(bullet.gameObject.tag == "KillBox") {
 				// After death only KillBox removes the jet.

@@ -152,26 +152,22 @@ public class Jet_stels : MonoBehaviour
 				// excellent popup.
 				if(numbers.combo==0)
 				{
-					Rigidbody clone1;
-					clone1 = (Rigidbody) Instantiate(hit, transform.position + new Vector3(0,0,-0.5f) , transform.rotation);
+					Instantiate(hit, transform.position + new Vector3(0,0,-0.5f) , transform.rotation);
 					numbers.score += 200;
 				}
 				if(numbers.combo==1)
 				{
-					Rigidbody clone2;
-					clone2 = (Rigidbody) Instantiate(nice, transform.position + new Vector3(0,0,-0.5f), transform.rotation);
+					Instantiate(nice, transform.position + new Vector3(0,0,-0.5f), transform.rotation);
 					numbers.score += 250;
 				}
 				if(numbers.combo==2)
 				{
-					Rigidbody clone3;
-					clone3 = (Rigidbody) Instantiate(great, transform.position + new Vector3(0,0,-0.5f), transform.rotation);
+					Instantiate(great, transform.position + new Vector3(0,0,-0.5f), transform.rotation);
 					numbers.score += 250;
 				}
 				if(numbers.combo >=3)
 				{
-					Rigidbody clone3;
-					clone3 = (Rigidbody) Instantiate(excellent, transform.position + new Vector3(0,0,-0.5f), transform.rotation);
+					Instantiate(excellent, transform.position + new Vector3(0,0,-0.5f), transform.rotation);
 					numbers.score += 250;
 				}
 				numbers.combo+=1;
@@ -186,9 +182,8 @@ public class Jet_stels : MonoBehaviour
 				// Any tag other than Bullet or Stop counts as a miss and costs one life.
 				batuspwn.life-=1;
 				Destroy(this.gameObject);
-				Rigidbody clone3;
 				// This jet's miss marker spawns 17 units to the right.
-				clone3 = (Rigidbody) Instantiate(miss, transform.position + new Vector3(17f,0,-0.5f), transform.rotation);
+				Instantiate(miss, transform.position + new Vector3(17f,0,-0.5f), transform.rotation);
 			}
 		}
 		else

@@ -54,7 +54,7 @@ public class Shot : MonoBehaviour
 		
 	private void MakeShot()
 	{
-		Rigidbody shot = Instantiate(ShotObject) as Rigidbody;
+		Instantiate(ShotObject);
 	}
 
 	/// <summary>

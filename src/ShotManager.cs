@@ -40,7 +40,7 @@ public class ShotManager : MonoBehaviour
 		
 	private void MakeShot()
 	{
-		Rigidbody shot = Instantiate(ShotObject) as Rigidbody;
+		Instantiate(ShotObject);
 	}
 
 	/// <summary>
