@@ -86,8 +86,8 @@ public class Bullet : MonoBehaviour {
 					float deg = houtou.GetRot();
 					// The turret angle is divided by 100 before sin and cos, so it is not treated
 					// as radians directly.
-					x = Mathf.Sin((float)deg / 100.0f);
-					y = Mathf.Cos((float)deg / 100.0f);
+					x = Mathf.Sin(deg / 100.0f);
+					y = Mathf.Cos(deg / 100.0f);
 		
 					// Horizontal launch speed is 1.9 times the vertical, and x is negated so
 					// positive angles fire left.

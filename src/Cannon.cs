@@ -70,10 +70,6 @@ public class Cannon : MonoBehaviour
 	}
 	public float GetRot()
 	{
-		float ret;
-
-		ret = rot_cannon.z;
-
-		return ret;
+		return rot_cannon.z;
 	}
 }

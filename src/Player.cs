@@ -69,7 +69,7 @@ public class Player : MonoBehaviour {
 	//SoundManagerの参照
 	public SoundManager sound_manager;
 
-	//CannonIndfo
+	//CannonInfo
 	public CannonInfo cannon_info;
 
 	//大砲と接触状態か
@@ -292,8 +292,7 @@ public class Player : MonoBehaviour {
 	public void PlayerMove(
             Vector3 speed, ForceMode force_mode)
     {
-		rigidbody.AddForce(new Vector3(
-                    speed.x, speed.y, speed.z), force_mode);
+		rigidbody.AddForce(speed, force_mode);
 	}
 	
 	//プレイヤーを止める関数
@@ -426,8 +425,8 @@ public class Player : MonoBehaviour {
 					// Riding a cannon cancels any remaining invincibility time.
 					InvincibleTime = 0;
 					CannonFlg = true;
-					rigidbody.velocity = Vector3.zero;;
-					rigidbody.angularVelocity = Vector3.zero;;
+					rigidbody.velocity = Vector3.zero;
+					rigidbody.angularVelocity = Vector3.zero;
 					// Gravity is turned off so the pull toward the cannon is not fought. It is not
 					// restored here.
 					rigidbody.useGravity = false;
@@ -452,8 +451,8 @@ public class Player : MonoBehaviour {
 				if(UseCannon.CheckUse()) {
 					InvincibleTime = 0;
 					CannonFlg = true;
-					rigidbody.velocity = Vector3.zero;;
-					rigidbody.angularVelocity = Vector3.zero;;
+					rigidbody.velocity = Vector3.zero;
+					rigidbody.angularVelocity = Vector3.zero;
 					rigidbody.useGravity = false;
 					MeshRender(false);
 
