@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// GameScene, the runner: jobs R1 to R14 and the rules they rest on.
+/// GameScene, the runner: what a player does in it and the rules that play rests on.
 /// </summary>
 public class RunnerTests : Play
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// TankScene, the tank shooter: jobs T1 to T8 and the rules they rest on.
+/// TankScene, the tank shooter: what a player does in it and the rules that play rests on.
 /// </summary>
 public class TankTests : Play
 {
