@@ -132,11 +132,11 @@ public class Heri_closs : MonoBehaviour
 		/// <summary>
 		/// Shooting this helicopter ends the game, unlike the other enemies.
 		/// </summary>
-		void OnTriggerEnter (Collider bullet)
+		void OnTriggerEnter (Collider collider)
 		{
 				if (!dead) {
 						//弾丸に当たりました
-						if (bullet.gameObject.tag == "Bullet") {
+						if (collider.gameObject.tag == "Bullet") {
 								if (!right) {
 										rigidbody.velocity = new Vector3 (-10f, 0f, 0f);
 								} else {
@@ -152,7 +152,7 @@ public class Heri_closs : MonoBehaviour
 								// audio source.
 								enemyManager.tk = true; //死んだら新しい敵を出さない
 								Destroy (gameObject);
-						}  else if (bullet.gameObject.tag == "Stop") {
+						}  else if (collider.gameObject.tag == "Stop") {
 								dontMove = true;	
 						} else {
 								// Any other trigger removes it without penalty and gives one
@@ -160,7 +160,7 @@ public class Heri_closs : MonoBehaviour
 								enemyManager.count--;	
 								Destroy (gameObject);
 						}
-			  } else if (bullet.gameObject.tag == "KillBox") {
+			  } else if (collider.gameObject.tag == "KillBox") {
 				sound_manager.PlayOneShot (SoundManager.SE_TANK_HIT);	
 				Destroy (gameObject);
 			} 

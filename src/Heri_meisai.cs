@@ -136,11 +136,11 @@ public class Heri_meisai : MonoBehaviour
 				transform.localScale = new Vector3 (transform.localScale.x * -1, transform.localScale.y, transform.localScale.z);	
 		}
 
-		void OnTriggerEnter (Collider bullet)
+		void OnTriggerEnter (Collider collider)
 		{
 				if (!dead) {
 						//弾丸に当たりました
-						if (bullet.gameObject.tag == "Bullet") {
+						if (collider.gameObject.tag == "Bullet") {
 								if (!right) {
 										rigidbody.velocity = new Vector3 (-10f, 0f, 0f);
 								} else {
@@ -169,7 +169,7 @@ public class Heri_meisai : MonoBehaviour
 								// Combo only rises here; resetting it must happen elsewhere.
 								numbers.combo++;
 								Destroy (gameObject);
-						}  else if (bullet.gameObject.tag == "Stop") {
+						}  else if (collider.gameObject.tag == "Stop") {
 								dontMove = true;	
 						} else {
 								// Any trigger other than a bullet, Stop or KillBox costs one life.
@@ -178,7 +178,7 @@ public class Heri_meisai : MonoBehaviour
 								//何か当たってMissと表示させます
 								Instantiate (miss, transform.position + new Vector3 (19f, 0f, -0.5f), transform.rotation);
 						} 
-			} else if(bullet.gameObject.tag == "KillBox") {
+			} else if(collider.gameObject.tag == "KillBox") {
 				// Dead enemies are only removed by a KillBox.
 				Destroy(gameObject);
 			}

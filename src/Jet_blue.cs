@@ -99,11 +99,11 @@ public class Jet_blue : MonoBehaviour
 				transform.localScale = new Vector3 (transform.localScale.x * -1, transform.localScale.y, transform.localScale.z);	
 		}
 
-		void OnTriggerEnter (Collider bullet)
+		void OnTriggerEnter (Collider collider)
 		{
 				if (!dead) {
 						//弾丸に当たりました
-						if (bullet.gameObject.tag == "Bullet") {
+						if (collider.gameObject.tag == "Bullet") {
 
 								if (!right) {
 										rigidbody.velocity = new Vector3 (-10f, 0f, 0f);
@@ -135,7 +135,7 @@ public class Jet_blue : MonoBehaviour
 								}
 								numbers.combo++;
 								Destroy (gameObject);
-						} else if (bullet.gameObject.tag == "Stop") {
+						} else if (collider.gameObject.tag == "Stop") {
 								// Stop tag freezes the jet while leaving it alive.
 								dontMove = true;	
 						} else {
@@ -145,7 +145,7 @@ public class Jet_blue : MonoBehaviour
 								//何か当たってMissと表示させます
 								Instantiate (miss, transform.position + new Vector3 (19f, 0f, -0.5f), transform.rotation);
 						} 
-			} else if(bullet.gameObject.tag == "KillBox") {
+			} else if(collider.gameObject.tag == "KillBox") {
 				// After death only KillBox removes the jet.
 				Destroy(gameObject);
 			}

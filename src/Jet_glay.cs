@@ -119,12 +119,12 @@ public class Jet_glay : MonoBehaviour
 		right = true;
 		transform.localScale = new Vector3(transform.localScale.x*-1, transform.localScale.y, transform.localScale.z);
 	}
-	void OnTriggerEnter(Collider bullet) 
+	void OnTriggerEnter(Collider collider) 
 	{
 		// A jet already hit ignores everything except the KillBox.
 		if (!dead) 
 		{
-			if(bullet.gameObject.tag == "Bullet")
+			if(collider.gameObject.tag == "Bullet")
 			{
 				// Velocity and gravity are set here, but Destroy at the end of this branch removes
 				// the object.
@@ -162,7 +162,7 @@ public class Jet_glay : MonoBehaviour
 				numbers.combo+=1;
 				Destroy(this.gameObject);
 			}
-			else if(bullet.gameObject.tag == "Stop")
+			else if(collider.gameObject.tag == "Stop")
 			{
 				dontMove = true;
 			}
@@ -177,7 +177,7 @@ public class Jet_glay : MonoBehaviour
 		}
 		else
 		{
-			if(bullet.gameObject.tag == "KillBox")
+			if(collider.gameObject.tag == "KillBox")
 			{
 				Destroy(this.gameObject);
 			}

@@ -134,11 +134,11 @@ public class Jet_stels : MonoBehaviour
 		right = true;
 		transform.localScale = new Vector3(transform.localScale.x*-1, transform.localScale.y, transform.localScale.z);
 	}
-	void OnTriggerEnter(Collider bullet) 
+	void OnTriggerEnter(Collider collider) 
 	{
 		if (!dead) 
 		{
-			if(bullet.gameObject.tag == "Bullet")
+			if(collider.gameObject.tag == "Bullet")
 			{
 				if(!right)
 				{rigidbody.velocity = new Vector3(-10f,0f,0f);}
@@ -173,7 +173,7 @@ public class Jet_stels : MonoBehaviour
 				numbers.combo+=1;
 				Destroy(this.gameObject);
 			}
-			else if(bullet.gameObject.tag == "Stop")
+			else if(collider.gameObject.tag == "Stop")
 			{
 				dontMove = true;
 			}
@@ -188,7 +188,7 @@ public class Jet_stels : MonoBehaviour
 		}
 		else
 		{
-			if(bullet.gameObject.tag == "KillBox")
+			if(collider.gameObject.tag == "KillBox")
 			{
 				Destroy(this.gameObject);
 			}

@@ -16,27 +16,27 @@ public class KillBox : MonoBehaviour
 	/// <summary>
 	/// The kill box is a trigger, so a tagged aircraft that enters it is removed.
 	/// </summary>
-	void OnTriggerEnter(Collider collision)
+	void OnTriggerEnter(Collider collider)
 	{
-		if(collision.gameObject.tag == "Heri_closs")
+		if(collider.gameObject.tag == "Heri_closs")
 		{
-			Destroy(collision.gameObject);
+			Destroy(collider.gameObject);
 		}
-		if(collision.gameObject.tag == "Heri_meisai")
+		if(collider.gameObject.tag == "Heri_meisai")
 		{
-			Destroy(collision.gameObject);
+			Destroy(collider.gameObject);
 		}
-		if(collision.gameObject.tag == "Jet_blue")
+		if(collider.gameObject.tag == "Jet_blue")
 		{
-			Destroy(collision.gameObject);
+			Destroy(collider.gameObject);
 		}
-		if(collision.gameObject.tag == "Jet_gley")
+		if(collider.gameObject.tag == "Jet_gley")
 		{
-			Destroy(collision.gameObject);
+			Destroy(collider.gameObject);
 		}
-		if(collision.gameObject.tag == "Jet_stels")
+		if(collider.gameObject.tag == "Jet_stels")
 		{
-			Destroy(collision.gameObject);
+			Destroy(collider.gameObject);
 		}
 	}
 }
