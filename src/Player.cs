@@ -215,7 +215,7 @@ public class Player : MonoBehaviour {
 		} 
 		
 		//　プレイヤーの速度を絶対値に変更
-		int PlayerDistance = (int)Mathf.Abs(Speed);
+		int PlayerSpeed = (int)Mathf.Abs(Speed);
 		
 		//　プレイヤーが前進したら最大速度を記録してくれる
 		if(max_speed < Speed) {
@@ -226,14 +226,14 @@ public class Player : MonoBehaviour {
 		OldPosition = gameObject.transform.position;
 		
 		// 走る速度によってアニメーション速く
-		image_anime.anim.clips[0].fps = 3 + ( PlayerDistance / 30 );
+		image_anime.anim.clips[0].fps = 3 + ( PlayerSpeed / 30 );
 
         // The speed text refreshes about every fourth physics step.
         if (nCnt > 2)
         {
             if (flg_startCannon || TouchAndMouse.flg_start)
             {
-                speed_display.text = PlayerDistance + "km/h";
+                speed_display.text = PlayerSpeed + "km/h";
             }
             nCnt = 0;
         }

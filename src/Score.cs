@@ -52,8 +52,8 @@ public class Score : MonoBehaviour
 	/// Only "Star", "BigStar" and "Score" change anything; other strings are ignored. Each total is
 	/// capped at 99999999.
 	/// </summary>
-	public void AddScore( string num ){
-		if (num == "Star") {
+	public void AddScore( string kind ){
+		if (kind == "Star") {
 			star++;
 			if(star < 0){
 				star = 0;
@@ -62,7 +62,7 @@ public class Score : MonoBehaviour
 				star = 99999999;
 			}
 		}
-		if (num == "BigStar") {
+		if (kind == "BigStar") {
 			bigstar++;
 			if (bigstar < 0) {
 				bigstar = 0;
@@ -71,7 +71,7 @@ public class Score : MonoBehaviour
 				bigstar = 99999999;
 			}
 		}
-		if (num == "Score") {
+		if (kind == "Score") {
 			score++;
 			if(score < 0){
 				score = 0;
