@@ -156,7 +156,7 @@ public class Heri_closs : MonoBehaviour
 								dontMove = true;	
 						} else {
 								// Any other trigger removes it without penalty and gives one
-								// heri_closs back to the streak limit.
+								// place back to the limit on heri_closs in flight.
 								enemyManager.count--;	
 								Destroy (gameObject);
 						}
